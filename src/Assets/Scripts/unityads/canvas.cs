@@ -288,8 +288,8 @@ public class canvas : MonoBehaviour {
 		for (int x = 0; x <= info.level; x++) {
 			spFish [x].image.sprite = fSprite [x];
 		}
-		if (info.money >= (info.getPrice (info.setFish) - (info.getPrice (info.setFish) * info.Reduce) &&
-		    (info.numFish < info.maxCap))) {
+		if (info.money >= (info.getPrice (info.setFish) - (info.getPrice (info.setFish) * info.Reduce)) &&
+		    (info.numFish < info.maxCap)) {
 			add.GetComponent<CanvasGroup> ().interactable = true;
 		} else {
 			add.GetComponent<CanvasGroup> ().interactable = false;
@@ -301,8 +301,8 @@ public class canvas : MonoBehaviour {
 	/*here all CHECKings availability func*/
 	public void checkUpgradesAvailability() {
 		/*buy fish*/
-		if (info.money >= (info.getPrice (info.setFish) - (info.getPrice (info.setFish) * info.Reduce) &&
-		    (info.numFish < info.maxCap))) {
+		if (info.money >= (info.getPrice (info.setFish) - (info.getPrice (info.setFish) * info.Reduce)) &&
+		    (info.numFish < info.maxCap)) {
 			add.GetComponent<CanvasGroup> ().interactable = true;
 		} else {
 			add.GetComponent<CanvasGroup> ().interactable = false;
