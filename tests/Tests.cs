@@ -35,7 +35,7 @@ public abstract class Player
     protected static canvas ui => GameObject.Find("stats").GetComponent<canvas>();
     protected static chest box => GameObject.Find("chest").GetComponent<chest>();
     protected static bool On(Button button) => button.GetComponent<CanvasGroup>().interactable;
-    protected static string Sprite(Image image) => image.sprite?.name;
+    protected static string SpriteName(Image image) => image.sprite?.name;
 }
 
 public class Jobs : Player
@@ -94,7 +94,7 @@ public class Jobs : Player
         info.money = 1000;
         Play("canvas.toStats");
         Assert.True(On(ui.incFreeMoney) && On(ui.nextLevel) && On(ui.okNextLevel) && On(ui.increaseIncome[0]));
-        Assert.Equal("1K", info.moneyText.text.Replace(".00", ""));
+        Assert.Equal("1.00K", info.moneyText.text);
     }
 
     [Fact]
@@ -116,9 +116,9 @@ public class Jobs : Player
     {
         Start("Level=9 upgrade0=9 upgrade2=9 upgrade3=8 upgrade14=8");
         Play("canvas.toStore");
-        Assert.All(new[] { ui.nextLevel, ui.incSpace, ui.incFreeMoney, ui.reduceTime[0] }, b => Assert.Equal("soldOut", Sprite(b.image)));
+        Assert.All(new[] { ui.nextLevel, ui.incSpace, ui.incFreeMoney, ui.reduceTime[0] }, b => Assert.Equal("soldOut", SpriteName(b.image)));
         Assert.All(new[] { info.lvlCost, info.incSpace, info.fMoneyCost, info.rtText[0] }, t => Assert.False(t.enabled));
-        Assert.Null(Sprite(ui.increaseIncome[1].image));
+        Assert.Null(SpriteName(ui.increaseIncome[1].image));
         Assert.True(info.iiText[1].enabled);
     }
 
@@ -128,15 +128,15 @@ public class Jobs : Player
         Start("Level=1");
         Play("wait 0.1");
         Assert.Equal(new[] { "sSprite0", "fSprite1", null, "SRTStore1", null },
-            new[] { Sprite(ui.spFish[0].image), Sprite(ui.spFish[1].image), Sprite(ui.spFish[2].image), Sprite(ui.RTStore[1]), Sprite(ui.RTStore[2]) });
+            new[] { SpriteName(ui.spFish[0].image), SpriteName(ui.spFish[1].image), SpriteName(ui.spFish[2].image), SpriteName(ui.RTStore[1]), SpriteName(ui.RTStore[2]) });
         Assert.True(On(ui.spFish[1]) && !On(ui.spFish[2]));
         info.setFish = 1;
         Play("canvas.changeSelected");
-        Assert.Equal(new[] { "fSprite0", "sSprite1", "buy1" }, new[] { Sprite(ui.spFish[0].image), Sprite(ui.spFish[1].image), Sprite(ui.add.image) });
+        Assert.Equal(new[] { "fSprite0", "sSprite1", "buy1" }, new[] { SpriteName(ui.spFish[0].image), SpriteName(ui.spFish[1].image), SpriteName(ui.add.image) });
         info.level = 2;
         Play("canvas.changeAvailability");
         Assert.True(On(ui.spFish[2]));
-        Assert.Equal(new[] { "SRTStore2", "SIIStore2", "SRPStore2" }, new[] { Sprite(ui.RTStore[2]), Sprite(ui.IIStore[2]), Sprite(ui.RPStore[2]) });
+        Assert.Equal(new[] { "SRTStore2", "SIIStore2", "SRPStore2" }, new[] { SpriteName(ui.RTStore[2]), SpriteName(ui.IIStore[2]), SpriteName(ui.RPStore[2]) });
     }
 
     [Fact]
@@ -145,7 +145,7 @@ public class Jobs : Player
         Start("money=100");
         Play("wait 0.1");
         Assert.True(ui.available.gameObject.active);
-        Assert.Equal("unlockedSprites0", Sprite(ui.availableNext));
+        Assert.Equal("unlockedSprites0", SpriteName(ui.availableNext));
         info.money = 99;
         Play("wait 3");
         Assert.False(ui.available.gameObject.active);
@@ -153,7 +153,7 @@ public class Jobs : Player
         Start("money=100");
         Play("canvas.setVarUnlocked 1", "wait 0.1");
         Assert.True(ui.available.gameObject.active);
-        Assert.Null(Sprite(ui.availableNext));
+        Assert.Null(SpriteName(ui.availableNext));
     }
 
     [Fact]
