@@ -9,7 +9,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         public static List<GameObject> objects = new List<GameObject>();
-        public static float time;
+        private static float time;
 
         // What Invoke and InvokeRepeating have scheduled.
         private class Call

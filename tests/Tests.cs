@@ -31,8 +31,9 @@ public abstract class Player
             Host.Do(line);
     }
 
-    protected static game info => GameObject.Find("stats").GetComponent<game>();
-    protected static canvas ui => GameObject.Find("stats").GetComponent<canvas>();
+    protected static T Stats<T>() => GameObject.Find("stats").GetComponent<T>();
+    protected static game info => Stats<game>();
+    protected static canvas ui => Stats<canvas>();
     protected static chest box => GameObject.Find("chest").GetComponent<chest>();
     protected static bool On(Button button) => button.GetComponent<CanvasGroup>().interactable;
     protected static string SpriteName(Image image) => image.sprite?.name;
@@ -46,7 +47,7 @@ public class Jobs : Player
     public void TextsFollowTheLanguage(string culture, string title, string cost2, string time3, string sold0, string income, string buy, string countdown)
     {
         Start("Level=2 soldFish0=4 totIncome=1500", culture);
-        var texts = GameObject.Find("stats").GetComponent<allTexts>();
+        var texts = Stats<allTexts>();
         Play("wait 0.2");
         Assert.DoesNotContain(typeof(allTexts).GetFields().Where(f => f.FieldType == typeof(Text)), f => ((Text)f.GetValue(texts)).text == null);
         Assert.Equal(new[] { title, cost2, time3, sold0, income, buy },
@@ -54,7 +55,7 @@ public class Jobs : Player
         texts.buyMessage.text = "";
         Play("allTexts.nextMessage", "Ads.ShowRewardedAd 0");
         Assert.Equal(buy, texts.buyMessage.text);
-        Assert.Equal(countdown, GameObject.Find("stats").GetComponent<Ads>().textSeconds00.text);
+        Assert.Equal(countdown, Stats<Ads>().textSeconds00.text);
     }
 
     static string Shown() => string.Join(" ", SceneManager.objects.Where(o => o.active && (o.name.StartsWith("panel") || o.name.StartsWith("Close"))).Select(o => o.name));
@@ -169,10 +170,10 @@ public class Jobs : Player
     public void RewardedAdsBoostForAWhile()
     {
         Start("");
-        var ads = GameObject.Find("stats").GetComponent<Ads>();
+        var ads = Stats<Ads>();
         Play("wait 0.2", "Ads.ShowRewardedAd 0", "Ads.ShowRewardedAd 1", "Ads.ShowRewardedAd 2");
         Assert.Equal((0f, 22.5, 5.0), (info.getTime(0), info.getIncome(0), info.getPrice(0) * (1 - info.Reduce)));
-        Assert.Equal("Time: 0 secs", GameObject.Find("stats").GetComponent<allTexts>().time[0].text);
+        Assert.Equal("Time: 0 secs", Stats<allTexts>().time[0].text);
         Play("wait 29");
         Assert.Equal(new[] { "00:00 0 secs", "+150%30 secs", "-50%30 secs" }, new[] { ads.textSeconds00.text, ads.textSeconds150.text, ads.textSeconds50.text });
         Play("wait 1");
