@@ -87,13 +87,11 @@ public class canvas : MonoBehaviour {
 		float worldScreenWidth = (worldScreenHeight / Screen.height) * Screen.width;
 		if (fitToScreenWidth != 0)
 		{
-			Vector2 temp2 = new Vector2((worldScreenWidth / width / fitToScreenWidth), theSprite.transform.localScale.y);
-			theSprite.transform.localScale = temp2;
+			theSprite.transform.localScale = new Vector2(worldScreenWidth / width / fitToScreenWidth, theSprite.transform.localScale.y);
 		}
 		if (fitToScreenHeight!=0)
 		{    
-			Vector2 temp = new Vector2(theSprite.transform.localScale.x, worldScreenHeight / height / fitToScreenHeight);
-			theSprite.transform.localScale = temp;
+			theSprite.transform.localScale = new Vector2(theSprite.transform.localScale.x, worldScreenHeight / height / fitToScreenHeight);
 		}
 	}
 	/*-----------------------functions to show panels-----------------------*/
