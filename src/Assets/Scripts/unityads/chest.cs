@@ -30,13 +30,9 @@ public class chest : MonoBehaviour {
 		print (value + "  random");
 		int levelC = (PlayerPrefs.GetInt("Level")+1)*10;
 		print (levelC + "random comparativo");
-		if (value > ((PlayerPrefs.GetInt("Level")+1)*10)) {
+		if (value > levelC) {
 			cofre.SetActive(true);
-			Vector3 pos;
-			pos.x = Screen.width *0.30f;
-			pos.y = 0; 
-			pos.z = 0;
-			cofre.transform.position = pos;
+			cofre.transform.position = new Vector3(Screen.width *0.30f, 0, 0);
 			cofre.transform.Translate(new Vector3(Random.Range(0, Screen.width*0.70f), 0)); 
 			Invoke("hideChest", 1.4f);
 		}
